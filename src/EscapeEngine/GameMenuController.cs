@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace EscapeEngine
+{
+    public class GameMenuController : MonoBehaviour
+    {
+        public void MakeTransition(string sceneName)
+        {
+            Application.LoadLevel(sceneName);
+        }
+    }
+}

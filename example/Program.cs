@@ -15,7 +15,8 @@ public static class Program
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            string[] words = line.Trim().Split(' ', 2);
+            string command = line.Trim();
+            string[] words = command.Split(' ', 2);
             if (words[0] == "tap" && words.Length == 2)
             {
                 GameObject target = GameObject.Find(words[1]);
@@ -26,11 +27,11 @@ public static class Program
                 }
                 target.SendMessage("OnClick");
             }
-            else if (line.Trim() == "left")
+            else if (command == "left")
             {
                 scene.carousel.MovePrefabsToSide(scene.carousel.StartPrefabIndex + 1, true);
             }
-            else if (line.Trim() == "right")
+            else if (command == "right")
             {
                 scene.carousel.MovePrefabsToSide(scene.carousel.StartPrefabIndex - 1, false);
             }
@@ -38,9 +39,9 @@ public static class Program
             {
                 scene.Wait(seconds);
             }
-            else if (line.Trim() == "share ok" || line.Trim() == "share fail")
+            else if (command == "share ok" || command == "share fail")
             {
-                Scene.Share(line.Trim() == "share ok"
+                Scene.Share(command == "share ok"
                     ? FacebookSharingPrefabController.FacebookAlertType.alertSuccess
                     : FacebookSharingPrefabController.FacebookAlertType.alertFaild);
             }

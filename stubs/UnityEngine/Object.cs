@@ -53,16 +53,11 @@ namespace UnityEngine
 
         /// <summary>
         /// Marks a game object, its components and its children destroyed and takes them out of
-        /// the scene; a component alone is taken off its object.
+        /// the scene.
         /// </summary>
         public static void Destroy(Object obj)
         {
             obj.destroyed = true;
-            if (obj is Component component)
-            {
-                component.gameObject.components.Remove(component);
-                return;
-            }
             var gameObject = (GameObject)obj;
             gameObject.transform.parent = null;
             foreach (var child in gameObject.transform.children.ToList())

@@ -67,6 +67,12 @@ public class MenuTests
             BlackoutController.SetEnableBlackout(false);
         }
 
+        // A result alert that replaces the loading alert holds the blackout once.
+        scene.alert.SetAlertState(UIMiniMenuState.state_Loading);
+        scene.alert.SetAlertState(UIMiniMenuState.state_Error);
+        Given.Tap(scene.alert);
+        Assert.False(blackout.enabled);
+
         BlackoutController.SetEnableBlackout(true, scene.alert.gameObject);
         BlackoutController.SetEnableBlackout(true);
         BlackoutController.SetEnableBlackout(false);

@@ -33,11 +33,16 @@ namespace EscapeEngine.UILogic
 
         /// <summary>
         /// Every open state enables the blackout with this object as parent and every close
-        /// disables it, so opens and closes must come in pairs or the shared blackout counter
-        /// drifts.
+        /// disables it; an open state that replaces another first releases that one's enable, so
+        /// the alert holds the shared blackout counter once while it is open.
         /// </summary>
         public void SetAlertState(UIMiniMenuState newState)
         {
+            if (menuState != UIMiniMenuState.state_Close && newState != UIMiniMenuState.state_Close)
+            {
+                BlackoutController.SetEnableBlackout(false);
+            }
+
             menuState = newState;
 
             switch (menuState)

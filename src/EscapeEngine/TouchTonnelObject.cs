@@ -78,8 +78,7 @@ namespace EscapeEngine
         {
             get
             {
-                var result = WidgetComponent.enabled && ColliderComponent.enabled && gameObject.activeSelf;
-                return result;
+                return WidgetComponent.enabled && ColliderComponent.enabled && gameObject.activeSelf;
             }
             // Only the widget's enabled flag is compared, so if the collider or the active state
             // drifted apart from it, setting the same value changes nothing.

@@ -73,17 +73,17 @@ namespace SettingsSystem
             // Reads every kind up front so each one is loaded when the game starts; the returned
             // values are not used here.
             _settings.Get<PurchaseSettigs>();
-            var adsSettings = _settings.Get<AdsSettings>();
-            var appSettings = _settings.Get<AppSettings>();
+            _settings.Get<AdsSettings>();
+            _settings.Get<AppSettings>();
             var youTubeSettings = _settings.Get<YouTubeSettings>();
             // Writes the YouTube settings straight back after reading them, which puts them in
             // their file.
             _settings.Set(youTubeSettings);
-            var rateMeSettings = _settings.Get<RateMeSettings>();
-            var customPromotionSettings = _settings.Get<CustomPromotionSettings>();
-            var walkthroughLinks = _settings.Get<WalkthroughLinks>();
-            var fontSettings = _settings.Get<FontConfig>();
-            var facebookSettings = _settings.Get<FacebookSettings>();
+            _settings.Get<RateMeSettings>();
+            _settings.Get<CustomPromotionSettings>();
+            _settings.Get<WalkthroughLinks>();
+            _settings.Get<FontConfig>();
+            _settings.Get<FacebookSettings>();
         }
 
         public static T Get<T>(Keys key) => _settings.Get<T>(key);

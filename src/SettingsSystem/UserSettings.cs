@@ -69,14 +69,12 @@ namespace SettingsSystem
 
         public static T Get<T>(Keys key)
         {
-            var result = _settings.Get<T>(key);
-            return result;
+            return _settings.Get<T>(key);
         }
 
         public static T Get<T>()
         {
-            var result = _settings.Get<T>();
-            return result;
+            return _settings.Get<T>();
         }
 
         public static void Set<T>(Keys key, T data)

@@ -52,7 +52,6 @@ public class PackUIController : MonoBehaviour
 		public void SetPackState(UIPackState newState)
 		{
 		packState = newState;
-		Vector3 temp = caption.transform.localPosition;
 				// Needs a UIButton on the same object; normalSprite is set so the button keeps the
 				// new frame after hover or press.
 				UIButton btn = gameObject.GetComponent<UIButton>();

@@ -102,14 +102,14 @@ public class PackUIController : MonoBehaviour
 		{
 				// The size is read before the sprite changes, since assigning a sprite can resize
 				// the widget; when bSizeAsInPrefab is true it is put back afterwards.
-				int prefab_with = packImage.width;
+				int prefab_width = packImage.width;
 				int prefab_height = packImage.height;
 				
 				packImage.spriteName = imgAtlasName;
 				
 				if(bSizeAsInPrefab == true)
 				{
-						packImage.width = prefab_with;
+						packImage.width = prefab_width;
 						packImage.height = prefab_height;
 				}
 		}

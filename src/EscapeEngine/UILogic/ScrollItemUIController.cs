@@ -87,14 +87,14 @@ namespace EscapeEngine.UILogic
 		/// </summary>
 		public void SetBackgroundImage(string imgAtlasName, bool bSizeAsInPrefab)
 		{
-			int prefab_with = levelImage.width;
+			int prefab_width = levelImage.width;
 			int prefab_height = levelImage.height;
 			
 			levelImage.spriteName = imgAtlasName;
 			
 			if(bSizeAsInPrefab == true)
 			{
-				levelImage.width = prefab_with;
+				levelImage.width = prefab_width;
 				levelImage.height = prefab_height;
 			}
 		}
